@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using System.Windows.Forms.Extensions;
 using UndoIt;
 using KFS.Disks;
 using KFS.FileSystems;

@@ -50,7 +50,7 @@ namespace UndoIt
             Controls.Add(_list);
             Controls.Add(_recover);
             _files.CollectionChanged += Files_CollectionChanged;
-            scanner.ScanStarted += () => OnUI(() => { value = 0; LimitTo(AllDisks ? "" : Folder); ScanStarted(); });
+            scanner.ScanStarted += () => OnUI(() => { value = 0; _files.Clear(); LimitTo(AllDisks ? "" : Folder); ScanStarted(); });
             scanner.FileFound += file => OnUI(() => _files.Add(file));
             scanner.ProgressChanged += share =>
             {

@@ -1,7 +1,9 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevComponents.DotNetBar.Controls;
 using UndoIt.Example;
+using UndoIt.Properties;
 using Xunit;
 
 namespace UndoIt.Tests
@@ -47,6 +49,161 @@ namespace UndoIt.Tests
                 Assert.Equal("Finished", Ui.Get<Label>(panel, "lbfile").Text);
                 string[] chances = Ui.Items(panel).OrderBy(item => item.Text).Select(item => item.SubItems[4].Text).ToArray();
                 Assert.Equal(new[] { "Good", "Good", "Good", "Overwritten", "Good", "Good", "Good", "Excellent" }, chances);
+            }
+        }
+    
+        [Fact]
+        public void ShowAllAddsUpTheCheckedVolumesOnTheProgressBar()
+        {
+            Ui.UseVolumes(2);
+            var panel = new FrmShowAllcs();
+            using (Ui.Show(panel))
+            {
+                var bar = Ui.Get<ProgressBar>(panel, "progressBar1");
+                int highest = 0;
+                Ui.Get<Button>(panel, "button2").PerformClick();
+                Assert.Equal(20000, bar.Maximum);
+                Ui.Pump(() => { highest = System.Math.Max(highest, bar.Value); return (string)Ui.Get<Button>(panel, "button2").Tag == "0"; });
+                Assert.True(highest >= 10000);
+                Assert.False(bar.Visible);
+                Assert.Equal(16, Ui.All<FileViewer>(panel).Sum(viewer => viewer._files.Count));
+
+                // An unchecked volume is passed over.
+                Ui.Get<TreeView>(panel, "diskTree").Nodes[1].Checked = false;
+                Scan(panel, "button2");
+                Assert.Equal(10000, bar.Maximum);
+                Assert.Equal(16, Ui.All<FileViewer>(panel).Sum(viewer => viewer._files.Count));
+            }
+        }
+
+        [Fact]
+        public void ShowAllScansTheSelectedVolumeOrAsksForOne()
+        {
+            Ui.UseVolumes(1);
+            var panel = new FrmShowAllcs();
+            using (Ui.Show(panel))
+            {
+                Ui.Get<CheckBox>(panel, "cbscan").Checked = false;
+                string message = Ui.AnswerDialog(() => Ui.Get<Button>(panel, "button2").PerformClick());
+                Assert.Equal("Please select a disk or a folder to scan.", message);
+                Assert.Equal("0", Ui.Get<Button>(panel, "button2").Tag);
+
+                var tree = Ui.Get<TreeView>(panel, "diskTree");
+                tree.SelectedNode = tree.Nodes[0];
+                Scan(panel, "button2");
+                Assert.Equal(AllDeleted.OrderBy(name => name), Ui.Listed(panel));
+                Assert.Equal("Finished", Ui.Get<Label>(panel, "lbfile").Text);
+            }
+        }
+
+        [Fact]
+        public void ShowAllLimitsABrowsedFolderToTheFilesUnderIt()
+        {
+            Ui.UseVolumes(1);
+            var panel = new FrmShowAllcs();
+            using (Ui.Show(panel))
+            {
+                Ui.Get<CheckBox>(panel, "cbscan").Checked = false;
+                Ui.Set(panel, "disk", "C:\\");
+                Ui.Set(panel, "name", "Docs");
+                Ui.Set(panel, "link", "C:\\Docs");
+                Ui.Get<TextBox>(panel, "tbfolderbr").Text = "Docs";
+                Scan(panel, "button2");
+                Assert.Equal(new[] { "budget.xls", "old.txt", "report.doc" }, Ui.Listed(panel));
+            }
+        }
+
+        [Fact]
+        public void FileTypeListsOnlyTheCheckedType()
+        {
+            Ui.UseVolumes(1);
+            var panel = new FrmFileType();
+            using (Ui.Show(panel))
+            {
+                Scan(panel, "bScanAll");
+                Assert.Equal(new[] { "letter.doc", "report.doc" }, Ui.Listed(panel));
+
+                Ui.Get<CheckBoxX>(panel, "cbmp3").Checked = true;
+                Assert.False(Ui.Get<CheckBoxX>(panel, "cbword").Checked);
+                Scan(panel, "bScanAll");
+                Assert.Equal(new[] { "Song.MP3" }, Ui.Listed(panel));
+
+                Ui.Get<CheckBoxX>(panel, "cbmore").Checked = true;
+                Ui.Get<ComboBox>(panel, "cbType").SelectedItem = FileType.jpg;
+                Scan(panel, "bScanAll");
+                Assert.Equal(new[] { "photo.jpg" }, Ui.Listed(panel));
+
+                Ui.Get<CheckBoxX>(panel, "cbmore").Checked = false;
+                string message = Ui.AnswerDialog(() => Ui.Get<Button>(panel, "bScanAll").PerformClick());
+                Assert.Equal("Please choose a file type.", message);
+            }
+        }
+
+        [Fact]
+        public void FileNameListsOnlyNamesThatHoldItAndAsksForOne()
+        {
+            Ui.UseVolumes(1);
+            var panel = new FrmFileName();
+            using (Ui.Show(panel))
+            {
+                var filter = Ui.Get<TextBoxX>(panel, "tbFilter");
+                var button = Ui.Get<Button>(panel, "btnScanAll");
+                Assert.Equal("Please enter a file name.", Ui.AnswerDialog(() => button.PerformClick()));
+                filter.Text = " ";
+                Assert.Equal("Please enter a file name.", Ui.AnswerDialog(() => button.PerformClick()));
+
+                filter.Text = "SONG";
+                Scan(panel, "btnScanAll");
+                Assert.Equal(new[] { "Song.MP3" }, Ui.Listed(panel));
+            }
+        }
+
+        [Fact]
+        public void RecoverWritesTheCheckedFilesWithTheirBytes()
+        {
+            Ui.UseVolumes(1);
+            var panel = new FrmShowAllcs();
+            using (Ui.Show(panel))
+            {
+                Scan(panel, "button2");
+                FileViewer viewer = Ui.All<FileViewer>(panel).Single(v => v.Visible);
+                Assert.Equal("Please check at least one file to recover.", Ui.AnswerDialog(() => Ui.All<Button>(viewer).Single().PerformClick()));
+
+                foreach (ListViewItem item in Ui.Items(panel).Where(item => item.Text == "report.doc" || item.Text == "todo.txt"))
+                {
+                    item.Checked = true;
+                }
+                string folder = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                Assert.Equal(2, viewer.RecoverTo(folder));
+                Assert.Equal(2, viewer.RecoverTo(folder));
+                Assert.Equal(Ui.Deleted["\\Docs\\report.doc"], File.ReadAllBytes(Path.Combine(folder, "report.doc")));
+                Assert.Equal(Ui.Deleted["\\todo.txt"], File.ReadAllBytes(Path.Combine(folder, "todo (1).txt")));
+            }
+        }
+
+        [Fact]
+        public void PanelsAndViewersShowTheChosenLanguage()
+        {
+            Ui.UseVolumes(1);
+            Settings.Default.language = "fr-FR";
+            try
+            {
+                var panel = new FrmFileName();
+                using (Ui.Show(panel))
+                {
+                    Assert.Equal("Analyser", Ui.Get<Button>(panel, "btnScanAll").Text);
+                    Ui.Get<TextBoxX>(panel, "tbFilter").Text = "todo";
+                    Scan(panel, "btnScanAll");
+                    Assert.Equal("Terminé", Ui.Get<Label>(panel, "lbfilename").Text);
+                    ListViewItem item = Ui.Items(panel).Single();
+                    Assert.Equal("Excellente", item.SubItems[4].Text);
+                    Assert.Equal("Nom", item.ListView.Columns[0].Text);
+                }
+            }
+            finally
+            {
+                Settings.Default.language = "en-US";
             }
         }
     }

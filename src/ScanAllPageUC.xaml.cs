@@ -176,7 +176,7 @@ namespace UndoIt
                 {
                     grdLoading.Visibility = Visibility.Collapsed;
                     tblCurrentFileScan.Visibility = Visibility.Collapsed;
-                    notificationUC.Visibility = Visibility.Visible;
+                    notificationUC.grdNotification.Visibility = Visibility.Visible;
                     notificationUC.tblNotification.Text = this.FindResource("you_have_not_slected_any_disk_or_folder_yet_or_file_not_found").ToString();
                 }
             }

@@ -61,9 +61,10 @@ namespace UndoIt.Tests
             {
                 var bar = Ui.Get<ProgressBar>(panel, "progressBar1");
                 int highest = 0;
+                Ui.Get<Timer>(panel, "timer1").Tick += (sender, e) => highest = System.Math.Max(highest, bar.Value);
                 Ui.Get<Button>(panel, "button2").PerformClick();
                 Assert.Equal(20000, bar.Maximum);
-                Ui.Pump(() => { highest = System.Math.Max(highest, bar.Value); return (string)Ui.Get<Button>(panel, "button2").Tag == "0"; });
+                Ui.Pump(() => (string)Ui.Get<Button>(panel, "button2").Tag == "0");
                 Assert.True(highest >= 10000);
                 Assert.False(bar.Visible);
                 Assert.Equal(16, Ui.All<FileViewer>(panel).Sum(viewer => viewer._files.Count));

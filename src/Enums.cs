@@ -1,0 +1,8 @@
+namespace UndoIt.Enums
+{
+    public enum RecoveryType
+    {
+        Single,
+        Multiple
+    }
+}

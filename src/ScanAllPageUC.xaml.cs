@@ -619,6 +619,7 @@ namespace UndoIt
 
                     /* Add item to panel StpMoreFilter in context menu item */
                     System.Windows.Controls.ContextMenu _cm = _button.ContextMenu;
+                    _cm.ApplyTemplate();
                     StackPanel _stpMoreFilter = (StackPanel)_cm.Template.FindName("stpMoreFilter", _cm);
                     for (int i = 4; i < filterCORList.Count; i++)
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Drawing;
@@ -21,6 +22,7 @@ namespace UndoIt
     public abstract class FileViewer : UserControl
     {
         public ObservableCollection<INodeMetadata> _files = new ObservableCollection<INodeMetadata>();
+        private readonly List<INodeMetadata> _arrived = new List<INodeMetadata>();
 
         /// <summary>
         /// The disk's share of the panel's progress bar, from 0 to 10000.
@@ -50,8 +52,8 @@ namespace UndoIt
             Controls.Add(_list);
             Controls.Add(_recover);
             _files.CollectionChanged += Files_CollectionChanged;
-            scanner.ScanStarted += () => OnUI(() => { value = 0; _files.Clear(); LimitTo(AllDisks ? "" : Folder); ScanStarted(); });
-            scanner.FileFound += file => OnUI(() => _files.Add(file));
+            scanner.ScanStarted += () => Arrived(null);
+            scanner.FileFound += Arrived;
             scanner.ProgressChanged += share =>
             {
                 int progress = (int)(share * 10000);
@@ -183,6 +185,43 @@ namespace UndoIt
                 dialog.StartPosition = FormStartPosition.CenterParent;
                 dialog.ShowDialog();
             }
+        }
+
+        /// <summary>
+        /// Hands a found file, or null when a scan starts, to the UI thread, which takes all that
+        /// arrived since it last took them in one go: Mono's ListView measures every item again on
+        /// each Add outside BeginUpdate.
+        /// </summary>
+        private void Arrived(INodeMetadata file)
+        {
+            if (!IsHandleCreated) return;
+            lock (_arrived)
+            {
+                _arrived.Add(file);
+                if (_arrived.Count > 1) return;
+            }
+            OnUI(TakeArrived);
+        }
+
+        private void TakeArrived()
+        {
+            INodeMetadata[] arrived;
+            lock (_arrived)
+            {
+                arrived = _arrived.ToArray();
+                _arrived.Clear();
+            }
+            int start = Array.LastIndexOf(arrived, null);
+            if (start >= 0)
+            {
+                value = 0;
+                _files.Clear();
+                LimitTo(AllDisks ? "" : Folder);
+                ScanStarted();
+            }
+            _list.BeginUpdate();
+            foreach (INodeMetadata file in arrived.Skip(start + 1)) _files.Add(file);
+            _list.EndUpdate();
         }
 
         private void Files_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

@@ -133,6 +133,22 @@ namespace UndoIt
             Files_CollectionChanged(_files, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
+        /// <summary>
+        /// Keeps the headers below the panel's own bar (its controls over the viewer's upper half)
+        /// and the list and Recover inside the panel.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            if (Parent != null)
+            {
+                int bar = Parent.Controls.Cast<Control>()
+                    .Where(c => c.Bottom > Top && c.Bottom < Top + Height / 2 && c.Left < Right && c.Right > Left)
+                    .Select(c => c.Bottom - Top).DefaultIfEmpty(0).Max();
+                Padding = new Padding(0, bar, Math.Max(0, Right - Parent.ClientSize.Width), Math.Max(0, Bottom - Parent.ClientSize.Height));
+            }
+            base.OnLayout(e);
+        }
+
         protected T Host<T>() where T : Control
         {
             Control parent = Parent;

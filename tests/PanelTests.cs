@@ -123,6 +123,11 @@ namespace UndoIt.Tests
             {
                 Scan(panel, "bScanAll");
                 Assert.Equal(new[] { "letter.doc", "report.doc" }, Ui.Listed(panel));
+                // The found files lie below the type bar, and Recover inside the panel.
+                FileViewer viewer = Ui.All<FileViewer>(panel).Single(v => v.Visible);
+                ListView list = Ui.All<ListView>(viewer).Single();
+                Assert.True(Ui.OnScreen(list).Top >= Ui.OnScreen(Ui.Get<Panel>(panel, "panel2")).Bottom);
+                Assert.True(Ui.OnScreen(viewer.Parent).Contains(Ui.OnScreen(Ui.All<Button>(viewer).Single())));
 
                 Ui.Get<CheckBoxX>(panel, "cbmp3").Checked = true;
                 Assert.False(Ui.Get<CheckBoxX>(panel, "cbword").Checked);

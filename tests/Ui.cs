@@ -99,6 +99,11 @@ namespace UndoIt.Tests
                 .SelectMany(viewer => All<ListView>(viewer).Single().Items.Cast<ListViewItem>());
         }
 
+        public static System.Drawing.Rectangle OnScreen(Control control)
+        {
+            return control.Parent.RectangleToScreen(control.Bounds);
+        }
+
         public static IEnumerable<T> All<T>(Control parent)
         {
             foreach (Control child in parent.Controls)

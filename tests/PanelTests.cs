@@ -19,20 +19,37 @@ namespace UndoIt.Tests
         }
 
         [Fact]
-        public void ExampleShowsTheThreePanelsWithTheVolumes()
+        public void ExampleShowsTheThreePanelsWithTheVolumesInTheChosenLanguage()
         {
             Ui.UseVolumes(1);
-            using (Form window = Program.CreateWindow())
+            try
             {
-                window.Show();
-                foreach (TabPage page in window.Controls.OfType<TabControl>().Single().TabPages)
+                using (Form window = Program.CreateWindow("fr-FR"))
                 {
-                    page.Parent.Select();
-                    ((TabControl)page.Parent).SelectedTab = page;
-                    Ui.Pump(() => false, 300);
-                    TreeView tree = Ui.All<TreeView>(page).Single();
-                    Assert.Equal(new[] { "C:\\" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
+                    window.Show();
+                    foreach (TabPage page in window.Controls.OfType<TabControl>().Single().TabPages)
+                    {
+                        page.Parent.Select();
+                        ((TabControl)page.Parent).SelectedTab = page;
+                        Ui.Pump(() => false, 300);
+                        TreeView tree = Ui.All<TreeView>(page).Single();
+                        Assert.Equal(new[] { "C:\\" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
+                        Assert.True(page.ClientRectangle.Contains(page.Controls[0].Bounds));
+                    }
+
+                    FrmFileName panel = FrmFileName.Instance;
+                    Assert.Equal("Analyser", Ui.Get<Button>(panel, "btnScanAll").Text);
+                    Ui.Get<TextBoxX>(panel, "tbFilter").Text = "todo";
+                    Scan(panel, "btnScanAll");
+                    Assert.Equal("Terminé", Ui.Get<Label>(panel, "lbfilename").Text);
+                    ListViewItem item = Ui.Items(panel).Single();
+                    Assert.Equal("Excellente", item.SubItems[4].Text);
+                    Assert.Equal("Nom", item.ListView.Columns[0].Text);
                 }
+            }
+            finally
+            {
+                Settings.Default.language = "en-US";
             }
         }
 
@@ -185,31 +202,6 @@ namespace UndoIt.Tests
                 Assert.Equal(2, viewer.RecoverTo(folder));
                 Assert.Equal(Ui.Deleted["\\Docs\\report.doc"], File.ReadAllBytes(Path.Combine(folder, "report.doc")));
                 Assert.Equal(Ui.Deleted["\\todo.txt"], File.ReadAllBytes(Path.Combine(folder, "todo (1).txt")));
-            }
-        }
-
-        [Fact]
-        public void PanelsAndViewersShowTheChosenLanguage()
-        {
-            Ui.UseVolumes(1);
-            Settings.Default.language = "fr-FR";
-            try
-            {
-                var panel = new FrmFileName();
-                using (Ui.Show(panel))
-                {
-                    Assert.Equal("Analyser", Ui.Get<Button>(panel, "btnScanAll").Text);
-                    Ui.Get<TextBoxX>(panel, "tbFilter").Text = "todo";
-                    Scan(panel, "btnScanAll");
-                    Assert.Equal("Terminé", Ui.Get<Label>(panel, "lbfilename").Text);
-                    ListViewItem item = Ui.Items(panel).Single();
-                    Assert.Equal("Excellente", item.SubItems[4].Text);
-                    Assert.Equal("Nom", item.ListView.Columns[0].Text);
-                }
-            }
-            finally
-            {
-                Settings.Default.language = "en-US";
             }
         }
     }

@@ -16,8 +16,13 @@ namespace UndoIt
         private readonly Queue<KeyValuePair<string, IFileSystemNode>> queue = new Queue<KeyValuePair<string, IFileSystemNode>>();
         private Thread savingThread;
 
+        /// <summary>
+        /// Creates the file at once, so that the next file's free name is chosen past it, and
+        /// queues its writing.
+        /// </summary>
         public void Push(string _filePath, IFileSystemNode _node)
         {
+            File.Create(_filePath).Dispose();
             lock (queue)
             {
                 queue.Enqueue(new KeyValuePair<string, IFileSystemNode>(_filePath, _node));

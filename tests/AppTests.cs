@@ -3,6 +3,7 @@ extern alias app;
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using KFS.Disks;
 using KFS.FileSystems;
 using Xunit;
@@ -26,7 +27,7 @@ namespace UndoIt.Tests
         }
 
         [Fact]
-        public void FileSavingQueueWritesAFoundFileWithItsBytes()
+        public void FileSavingQueueTakesEachPathAtOnceAndWritesItsBytes()
         {
             Ui.UseVolumes(1);
             IFileSystem fs = ((IFileSystemStore)DiskLoader.LoadLogicalVolumes().Single()).FS;
@@ -39,12 +40,37 @@ namespace UndoIt.Tests
             Directory.CreateDirectory(folder);
 
             var queue = new FileSavingQueue();
+            var held = new HeldNode();
+            queue.Push(Path.Combine(folder, "held"), held);
             queue.Push(Path.Combine(folder, "report.doc"), report);
             queue.Push(Path.Combine(folder, "todo.txt"), todo);
-            Ui.Pump(() => File.Exists(Path.Combine(folder, "todo.txt")) && new FileInfo(Path.Combine(folder, "todo.txt")).Length == (long)todo.Size, 10000);
+            // The queue is still writing the held file, yet the paths behind it are taken.
+            Assert.True(File.Exists(Path.Combine(folder, "report.doc")));
+            Assert.True(File.Exists(Path.Combine(folder, "todo.txt")));
+            held.Release.Set();
+            Ui.Pump(() => new FileInfo(Path.Combine(folder, "todo.txt")).Length == (long)todo.Size, 10000);
 
             Assert.Equal(Ui.Deleted["\\Docs\\report.doc"], File.ReadAllBytes(Path.Combine(folder, "report.doc")));
             Assert.Equal(Ui.Deleted["\\todo.txt"], File.ReadAllBytes(Path.Combine(folder, "todo.txt")));
+        }
+
+        /// <summary>
+        /// A found file whose bytes are held back until Release is set.
+        /// </summary>
+        private class HeldNode : IFileSystemNode
+        {
+            public readonly ManualResetEvent Release = new ManualResetEvent(false);
+
+            public string Name { get { return "held"; } }
+            public string Path { get { return "C:\\held"; } }
+            public ulong Size { get { return 1; } }
+            public ulong StreamLength { get { return 1; } }
+
+            public byte[] GetBytes(ulong offset, ulong length)
+            {
+                Release.WaitOne();
+                return new byte[length];
+            }
         }
     }
 }

@@ -43,6 +43,7 @@ namespace UndoIt.Tests
                 foreach (var record in records)
                 {
                     record.Value[0x16] &= 0xFE;
+                    ClearFileNameSizes(record.Value);
                     image.Position = mftOffset + record.Key * 1024;
                     image.Write(record.Value, 0, record.Value.Length);
                 }
@@ -56,6 +57,20 @@ namespace UndoIt.Tests
             using (var stream = ntfs.OpenFile(path, FileMode.Create, FileAccess.ReadWrite))
             {
                 stream.Write(data, 0, data.Length);
+            }
+        }
+
+        /// <summary>
+        /// Windows doesn't keep the sizes in a file's own $FILE_NAME up to date; they are often 0.
+        /// </summary>
+        private static void ClearFileNameSizes(byte[] record)
+        {
+            for (int at = BitConverter.ToUInt16(record, 0x14); BitConverter.ToUInt32(record, at) != 0xFFFFFFFF; at += BitConverter.ToInt32(record, at + 4))
+            {
+                if (BitConverter.ToUInt32(record, at) == 0x30)
+                {
+                    Array.Clear(record, at + BitConverter.ToUInt16(record, at + 0x14) + 0x28, 16);
+                }
             }
         }
 

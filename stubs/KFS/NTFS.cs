@@ -166,7 +166,8 @@ namespace KFS.FileSystems.NTFS
             _data = data;
             Name = name.FileName;
             LastModified = name.ModificationTime;
-            Size = (ulong)name.RealSize;
+            // Windows doesn't keep the size in a file's own $FILE_NAME up to date; its data's is.
+            Size = data != null ? (ulong)data.ContentLength : (ulong)name.RealSize;
             Path = path;
             ChanceOfRecovery = chance;
         }

@@ -165,7 +165,7 @@ namespace KFS.FileSystems.NTFS
             _fs = fs;
             _data = data;
             Name = name.FileName;
-            LastModified = name.ModificationTime;
+            LastModified = name.ModificationTime.ToLocalTime();
             // Windows doesn't keep the size in a file's own $FILE_NAME up to date; its data's is.
             Size = data != null ? (ulong)data.ContentLength : (ulong)name.RealSize;
             Path = path;

@@ -1149,7 +1149,7 @@ namespace UndoIt
 
         private void cbppt_MouseHover(object sender, EventArgs e)
         {
-            ShowToolTip(cbppt, "", UndoIt.Properties.Resources.strE);
+            ShowToolTip(cbppt, "", UndoIt.Properties.Resources.strPP);
         }
 
         private void cbppt_MouseLeave(object sender, EventArgs e)

@@ -21,6 +21,7 @@ namespace UndoIt.Properties
 
         internal static string strW { get { return ResourceManager.GetString("strW"); } }
         internal static string strE { get { return ResourceManager.GetString("strE"); } }
+        internal static string strPP { get { return ResourceManager.GetString("strPP"); } }
         internal static string strPD { get { return ResourceManager.GetString("strPD"); } }
         internal static string strP3 { get { return ResourceManager.GetString("strP3"); } }
         internal static string strP4 { get { return ResourceManager.GetString("strP4"); } }

@@ -481,7 +481,9 @@ namespace UndoIt
             {
                 lock (this)
                 {
-                    if (process_status != 1)
+                    // A volume without a readable file system gets no scanner, so it is passed over.
+                    if (((IFileSystemStore)diskTree.Nodes[iv].Tag).FS == null) iv++;
+                    else if (process_status != 1)
                     {
                         if (jv == 0)
                         {
@@ -744,9 +746,9 @@ namespace UndoIt
                             {
                                 // disk holds the first three characters of the browsed path, e.g.
                                 // "D:\", and is matched against the root node texts built in
-                                // LoadLogicalDisks. If no root matches, the click does nothing
-                                // more.
-                                if (tNode.Text == disk)
+                                // LoadLogicalDisks. If no root matches, or the root has no
+                                // readable file system, the click does nothing more.
+                                if (tNode.Text == disk && ((IFileSystemStore)tNode.Tag).FS != null)
                                 {
                                     diskTree.SelectedNode = null;
                                     

@@ -325,7 +325,9 @@ namespace UndoIt
             {
                 lock (this)
                 {
-                    if (process_status != 1)
+                    // A volume without a readable file system gets no scanner, so it is passed over.
+                    if (((IFileSystemStore)diskTree.Nodes[iv].Tag).FS == null) iv++;
+                    else if (process_status != 1)
                     {
                         // jv stops the current disk from being started again on later ticks while
                         // its scan runs.
@@ -615,12 +617,12 @@ namespace UndoIt
                             
                             // Browsed-folder mode. The folder's drive is found by matching node
                             // text against the three-character drive prefix. If no disk matches,
-                            // nothing happens.
+                            // or it has no readable file system, nothing happens.
                             DeleteFileViewName.IsChecked = false;
                             foreach (TreeNode node in diskTree.Nodes)
                             {
                            
-                                if (node.Text == disk)
+                                if (node.Text == disk && ((IFileSystemStore)node.Tag).FS != null)
                                 {
                                     // Clearing the selection keeps the tree from pointing at a
                                     // node that is not the browsed folder. NodePath takes the full

@@ -189,7 +189,9 @@ namespace UndoIt
             {
                 lock (this)
                 {
-                    if (process_status != 1)
+                    // A volume without a readable file system gets no scanner, so it is passed over.
+                    if (((IFileSystemStore)diskTree.Nodes[iv].Tag).FS == null) iv++;
+                    else if (process_status != 1)
                     {
                         if (jv == 0)
                         {
@@ -415,8 +417,9 @@ namespace UndoIt
                         foreach (TreeNode t in diskTree.Nodes)
                         {
                             // The folder's first three characters, such as "D:\", must equal a
-                            // disk node's text. A path that matches no node does nothing here.
-                            if (t.Text == disk)
+                            // disk node's text. A path that matches no node, or a node with no
+                            // readable file system, does nothing here.
+                            if (t.Text == disk && ((IFileSystemStore)t.Tag).FS != null)
                             {
                                 // Selection is cleared and the viewer is switched by SetFileSystem
                                 // directly, so AfterSelect does not run and change ID or NodePath.

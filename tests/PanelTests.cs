@@ -18,6 +18,18 @@ namespace UndoIt.Tests
             Ui.Pump(() => (string)Ui.Get<Button>(panel, button).Tag == "0");
         }
 
+        /// <summary>
+        /// Sets the fields as Browse sets them for the folder, with all-disks mode off.
+        /// </summary>
+        private static void Browse(Control panel, string path)
+        {
+            Ui.Get<CheckBox>(panel, "cbscan").Checked = false;
+            Ui.Set(panel, "disk", path.Substring(0, 3));
+            Ui.Set(panel, "name", Path.GetFileName(path));
+            Ui.Set(panel, "link", path);
+            Ui.Get<TextBox>(panel, "tbfolderbr").Text = Path.GetFileName(path);
+        }
+
         [Fact]
         public void ExampleShowsTheThreePanelsWithTheVolumesInTheChosenLanguage()
         {
@@ -56,7 +68,8 @@ namespace UndoIt.Tests
         [Fact]
         public void ShowAllScansEveryCheckedVolumeAndFinishes()
         {
-            Ui.UseVolumes(1);
+            // C: has no file system, and the scan passes it over.
+            Ui.UseVolumes(1, unreadable: true);
             var panel = new FrmShowAllcs();
             using (Ui.Show(panel))
             {
@@ -117,24 +130,25 @@ namespace UndoIt.Tests
         [Fact]
         public void ShowAllLimitsABrowsedFolderToTheFilesUnderIt()
         {
-            Ui.UseVolumes(1);
+            Ui.UseVolumes(1, unreadable: true);
             var panel = new FrmShowAllcs();
             using (Ui.Show(panel))
             {
-                Ui.Get<CheckBox>(panel, "cbscan").Checked = false;
-                Ui.Set(panel, "disk", "C:\\");
-                Ui.Set(panel, "name", "Docs");
-                Ui.Set(panel, "link", "C:\\Docs");
-                Ui.Get<TextBox>(panel, "tbfolderbr").Text = "Docs";
+                Browse(panel, "D:\\Docs");
                 Scan(panel, "button2");
                 Assert.Equal(new[] { "budget.xls", "old.txt", "report.doc" }, Ui.Listed(panel));
+
+                // A folder on C:, which has no file system, is not scanned.
+                Browse(panel, "C:\\Docs");
+                Ui.Get<Button>(panel, "button2").PerformClick();
+                Assert.Equal("0", Ui.Get<Button>(panel, "button2").Tag);
             }
         }
 
         [Fact]
         public void FileTypeListsOnlyTheCheckedType()
         {
-            Ui.UseVolumes(1);
+            Ui.UseVolumes(1, unreadable: true);
             var panel = new FrmFileType();
             using (Ui.Show(panel))
             {
@@ -165,7 +179,7 @@ namespace UndoIt.Tests
         [Fact]
         public void FileNameListsOnlyNamesThatHoldItAndAsksForOne()
         {
-            Ui.UseVolumes(1);
+            Ui.UseVolumes(1, unreadable: true);
             var panel = new FrmFileName();
             using (Ui.Show(panel))
             {

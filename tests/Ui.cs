@@ -29,14 +29,16 @@ namespace UndoIt.Tests
             { "\\todo.txt", Bytes("milk ", 10) },
         };
 
-        private static readonly Dictionary<int, string> folders = new Dictionary<int, string>();
+        private static readonly Dictionary<string, string> folders = new Dictionary<string, string>();
 
         /// <summary>
-        /// Points UNDOIT_VOLUMES at a folder of that many images with the same files.
+        /// Points UNDOIT_VOLUMES at a folder of that many images with the same files, after an image
+        /// with no file system when unreadable is set.
         /// </summary>
-        public static void UseVolumes(int count)
+        public static void UseVolumes(int count, bool unreadable = false)
         {
-            if (!folders.ContainsKey(count))
+            string key = count + " " + unreadable;
+            if (!folders.ContainsKey(key))
             {
                 string folder = Path.Combine(Path.GetTempPath(), "undoit-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
@@ -46,9 +48,10 @@ namespace UndoIt.Tests
                         new Dictionary<string, byte[]> { { "\\Docs\\live.txt", Bytes("LIVE ", 100) } }, Deleted,
                         new KeyValuePair<string, byte[]>("\\Docs\\new.txt", Bytes("NEW ", 3000)));
                 }
-                folders[count] = folder;
+                if (unreadable) File.WriteAllBytes(Path.Combine(folder, "-.img"), new byte[1 << 20]);
+                folders[key] = folder;
             }
-            Environment.SetEnvironmentVariable("UNDOIT_VOLUMES", folders[count]);
+            Environment.SetEnvironmentVariable("UNDOIT_VOLUMES", folders[key]);
         }
 
         public static byte[] Bytes(string text, int repeat)

@@ -1196,8 +1196,8 @@ namespace UndoIt
         }
 
         /// <summary>
-        /// Stops whichever mode is active. In single-disk mode with no folder chosen, a node must
-        /// be selected; a null SelectedNode throws.
+        /// Stops whichever mode is active. In single-disk mode with no folder chosen and no node
+        /// selected, no scan can have started, so there is nothing to stop.
         /// </summary>
         public void StopScanningWhenFormLeave(object sender, EventArgs e)
         {
@@ -1228,6 +1228,7 @@ namespace UndoIt
             {
                 if (tbfolderbr.Text == "")
                 {
+                    if (diskTree.SelectedNode == null) return;
                     _scanners[((IFileSystemStore)diskTree.SelectedNode.Tag).FS].StopScan();
                     _deletedViewers[((IFileSystemStore)diskTree.SelectedNode.Tag).FS].state_ScanFinished(sender, e);
                     GC.Collect();
@@ -1236,7 +1237,9 @@ namespace UndoIt
                 {
                     foreach (TreeNode tNode in diskTree.Nodes)
                     {
-                        if (tNode.Text == disk)
+                        // A browsed disk that was never scanned has no scanner to stop.
+                        if (tNode.Text == disk && ((IFileSystemStore)tNode.Tag).FS != null
+                            && _scanners.ContainsKey(((IFileSystemStore)tNode.Tag).FS))
                         {
                             _scanners[((IFileSystemStore)tNode.Tag).FS].StopScan();
                             _deletedViewers[((IFileSystemStore)tNode.Tag).FS].state_ScanFinished(sender, e);

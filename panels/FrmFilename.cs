@@ -1077,10 +1077,11 @@ namespace UndoIt
             else
             {
 
-                // Without a browsed folder, this acts on the selected node, which must not be
-                // null.
+                // Without a browsed folder, this acts on the selected node. With none selected, no
+                // scan can have started.
                 if (this.tbfolderbr.Text == "")
                 {
+                    if (diskTree.SelectedNode == null) return;
 
                     _scanners[((IFileSystemStore)diskTree.SelectedNode.Tag).FS].StopScan();
                     _deletedViewers[((IFileSystemStore)diskTree.SelectedNode.Tag).FS].state_ScanFinished(sender, e);
@@ -1092,7 +1093,9 @@ namespace UndoIt
 
                     foreach (TreeNode node in diskTree.Nodes)
                     {
-                        if (node.Text == disk)
+                        // A browsed disk that was never scanned has no scanner to stop.
+                        if (node.Text == disk && ((IFileSystemStore)node.Tag).FS != null
+                            && _scanners.ContainsKey(((IFileSystemStore)node.Tag).FS))
                         {
                             _scanners[((IFileSystemStore)node.Tag).FS].StopScan();
                             _deletedViewers[((IFileSystemStore)node.Tag).FS].state_ScanFinished(sender, e);

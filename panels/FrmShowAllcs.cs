@@ -751,7 +751,8 @@ namespace UndoIt
             {                
                 if (tbfolderbr.Text == "")
                 {
-                    // In single-disk mode this throws if no node is selected.
+                    // In single-disk mode with no node selected, no scan can have started.
+                    if (diskTree.SelectedNode == null) return;
                     _scanners[((IFileSystemStore)diskTree.SelectedNode.Tag).FS].StopScan();                    
                     _deletedViewers[((IFileSystemStore)diskTree.SelectedNode.Tag).FS].state_ScanFinished(sender, e);                   
                     _count = 1;
@@ -761,7 +762,9 @@ namespace UndoIt
                 {
                     foreach (TreeNode treeNode in diskTree.Nodes)
                     {
-                        if (treeNode.Text == disk)
+                        // A browsed disk that was never scanned has no scanner to stop.
+                        if (treeNode.Text == disk && ((IFileSystemStore)treeNode.Tag).FS != null
+                            && _scanners.ContainsKey(((IFileSystemStore)treeNode.Tag).FS))
                         {
                             _scanners[((IFileSystemStore)treeNode.Tag).FS].StopScan();
                             _deletedViewers[((IFileSystemStore)treeNode.Tag).FS].state_ScanFinished(sender, e);

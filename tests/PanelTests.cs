@@ -118,6 +118,8 @@ namespace UndoIt.Tests
                 string message = Ui.AnswerDialog(() => Ui.Get<Button>(panel, "button2").PerformClick());
                 Assert.Equal("Please select a disk or a folder to scan.", message);
                 Assert.Equal("0", Ui.Get<Button>(panel, "button2").Tag);
+                // Leaving with no volume chosen stops nothing.
+                panel.StopScanningWhenFormLeave(null, System.EventArgs.Empty);
 
                 var tree = Ui.Get<TreeView>(panel, "diskTree");
                 tree.SelectedNode = tree.Nodes[0];
@@ -134,7 +136,9 @@ namespace UndoIt.Tests
             var panel = new FrmShowAllcs();
             using (Ui.Show(panel))
             {
+                // Leaving before the folder is scanned stops nothing.
                 Browse(panel, "D:\\Docs");
+                panel.StopScanningWhenFormLeave(null, System.EventArgs.Empty);
                 Scan(panel, "button2");
                 Assert.Equal(new[] { "budget.xls", "old.txt", "report.doc" }, Ui.Listed(panel));
 
@@ -152,6 +156,15 @@ namespace UndoIt.Tests
             var panel = new FrmFileType();
             using (Ui.Show(panel))
             {
+                // Leaving with no volume chosen, or before a browsed folder is scanned, stops
+                // nothing.
+                var cbscan = Ui.Get<CheckBox>(panel, "cbscan");
+                cbscan.Checked = false;
+                panel.StopScanningWhenFormLeave(null, System.EventArgs.Empty);
+                Browse(panel, "D:\\Docs");
+                panel.StopScanningWhenFormLeave(null, System.EventArgs.Empty);
+                cbscan.Checked = true;
+
                 Scan(panel, "bScanAll");
                 Assert.Equal(new[] { "letter.doc", "report.doc" }, Ui.Listed(panel));
                 // The found files lie below the type bar, and Recover inside the panel.
@@ -183,6 +196,12 @@ namespace UndoIt.Tests
             var panel = new FrmFileName();
             using (Ui.Show(panel))
             {
+                // Leaving with no volume chosen stops nothing.
+                var cbscan = Ui.Get<CheckBox>(panel, "cbscan");
+                cbscan.Checked = false;
+                panel.StopScanningWhenFormLeave(null, System.EventArgs.Empty);
+                cbscan.Checked = true;
+
                 var filter = Ui.Get<TextBoxX>(panel, "tbFilter");
                 var button = Ui.Get<Button>(panel, "btnScanAll");
                 Assert.Equal("Please enter a file name.", Ui.AnswerDialog(() => button.PerformClick()));

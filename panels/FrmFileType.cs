@@ -757,6 +757,7 @@ namespace UndoIt
                                     DeleteFileViewType.ID = name;
                                     
                                     Scanner.NodePath = link;
+                                    Scanner.FileType = Type;
                                     SetFileSystem((IFileSystemStore)tNode.Tag);
 
                                     if ((string)bScanAll.Tag == "0")

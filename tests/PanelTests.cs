@@ -186,6 +186,12 @@ namespace UndoIt.Tests
                 Ui.Get<CheckBoxX>(panel, "cbmore").Checked = false;
                 string message = Ui.AnswerDialog(() => Ui.Get<Button>(panel, "bScanAll").PerformClick());
                 Assert.Equal("Please choose a file type.", message);
+
+                // A browsed folder is scanned for the type checked now.
+                Ui.Get<CheckBoxX>(panel, "cbexcel").Checked = true;
+                Browse(panel, "D:\\Docs");
+                Scan(panel, "bScanAll");
+                Assert.Equal(new[] { "budget.xls" }, Ui.Listed(panel));
             }
         }
 

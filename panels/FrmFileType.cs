@@ -835,6 +835,7 @@ namespace UndoIt
                 lbfinetype.Text = folderBrowserDialog.SelectedPath;
                 
             }
+            folderBrowserDialog.Dispose();
         }
         #endregion Methods
 
@@ -1043,6 +1044,7 @@ namespace UndoIt
                     tbfolderbr.Text = null;
                     diskTree.CheckBoxes = true;
                     CheckAllChildren(diskTree.Nodes);
+                    count_check = 0;
                 }
                 else
                 {

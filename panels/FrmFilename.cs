@@ -901,6 +901,7 @@ namespace UndoIt
                 lbfilename.Text = fd.SelectedPath;
 
             }
+            fd.Dispose();
         }
 
         private void cbscan_CheckedChanged(object sender, EventArgs e)
@@ -917,6 +918,7 @@ namespace UndoIt
                     diskTree.CheckBoxes = true;
 
                     CheckAllChildren(diskTree.Nodes);
+                    count_check = 0;
 
                 }
                 else

@@ -599,6 +599,7 @@ namespace UndoIt
                 tbfolderbr.Text = name;
                 lbfile.Text = f.SelectedPath;
             }           
+            f.Dispose();
         }
         
         private void cbscan_CheckedChanged(object sender, EventArgs e)
@@ -614,6 +615,7 @@ namespace UndoIt
                     tbfolderbr.Text = null;
                     diskTree.CheckBoxes = true;
                     CheckAllChildren(diskTree.Nodes);
+                    count_check = 0;
                 }
                 else
                 {

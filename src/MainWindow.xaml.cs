@@ -14,6 +14,8 @@ namespace UndoIt
             switch (Properties.Settings.Default.language)
             {
                 case 1: App.currentLanguage.Source = new Uri(@"..\Languages\French.xaml", UriKind.Relative); break;
+                case 2: App.currentLanguage.Source = new Uri(@"..\Languages\German.xaml", UriKind.Relative); break;
+                case 3: App.currentLanguage.Source = new Uri(@"..\Languages\Spanish.xaml", UriKind.Relative); break;
                 case 4: App.currentLanguage.Source = new Uri(@"..\Languages\Japanese.xaml", UriKind.Relative); break;
                 default: App.currentLanguage.Source = new Uri(@"..\Languages\English.xaml", UriKind.Relative); break;
             }

@@ -95,6 +95,8 @@ namespace UndoIt
             {
                 case 0: App.currentLanguage.Source = new Uri(@"..\Languages\English.xaml", UriKind.Relative); break;
                 case 1: App.currentLanguage.Source = new Uri(@"..\Languages\French.xaml", UriKind.Relative); break;
+                case 2: App.currentLanguage.Source = new Uri(@"..\Languages\German.xaml", UriKind.Relative); break;
+                case 3: App.currentLanguage.Source = new Uri(@"..\Languages\Spanish.xaml", UriKind.Relative); break;
                 case 4: App.currentLanguage.Source = new Uri(@"..\Languages\Japanese.xaml", UriKind.Relative); break;
             }
             App.isLanguageChanged = true;

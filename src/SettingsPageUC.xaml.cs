@@ -166,7 +166,21 @@ namespace UndoIt
                         stpDownload.Visibility = Visibility.Hidden;
                     });
 
-                    string serverVersion = XDocument.Load(App.versionLinkApp).Element("CurrentVersion").Value;
+                    string serverVersion;
+                    try
+                    {
+                        serverVersion = XDocument.Load(App.versionLinkApp).Element("CurrentVersion").Value;
+                    }
+                    catch (Exception)
+                    {
+                        // Offline, or no version in the answer: the link comes back so the user can try again.
+                        Dispatcher.Invoke(() =>
+                        {
+                            tblCheckForUpdate.Visibility = Visibility.Visible;
+                            stpPleaseWaitingCheckForUpdate.Visibility = Visibility.Hidden;
+                        });
+                        return;
+                    }
                     Thread.Sleep(1000);
 
                     Version serverVer, currentVer;

@@ -35,13 +35,16 @@ namespace UndoIt
 
         private void GetDrives()
         {
-            if (getDrivesThread == null || getDrivesThread.ThreadState != System.Threading.ThreadState.Running)
+            if (getDrivesThread == null || !getDrivesThread.IsAlive)
             {
+                // Loaded can fire again; the drives are then listed anew.
+                this.barChartList.Clear();
+                this.stpDrives.Children.Clear();
                 getDrivesThread = new Thread(() =>
                 {
                     foreach (DriveInfo info in DriveInfo.GetDrives())
                     {
-                        if (info.DriveType != DriveType.CDRom)
+                        if (info.DriveType != DriveType.CDRom && info.IsReady)
                         {
                             BarChart barChart = new BarChart()
                             {

@@ -190,7 +190,7 @@ namespace UndoIt
 
         private void FilterMatches()
         {
-            if (filterMatchesThread == null || filterMatchesThread.ThreadState != System.Threading.ThreadState.Running)
+            if (filterMatchesThread == null || !filterMatchesThread.IsAlive)
             {
                 if (!isFilterMatches)
                 {
@@ -676,8 +676,14 @@ namespace UndoIt
                             btnScanNow.IsEnabled = true;
                         }));
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        // Such as access denied without administrator rights.
+                        this.Dispatcher.Invoke(new Action(delegate
+                        {
+                            notificationUC.grdNotification.Visibility = Visibility.Visible;
+                            notificationUC.tblNotification.Text = ex.Message;
+                        }));
                     }
                 });
                 loadLogicalDiskThread.Start();

@@ -53,6 +53,8 @@ namespace UndoIt
                 string str = string.Empty;
                 foreach (ManagementObject managementObject in managementObjectCollection)
                     str += Convert.ToString(managementObject["Name"]);
+                managementObjectCollection.Dispose();
+                managementClass.Dispose();
 
                 this.Dispatcher.Invoke(() => {
                     this.tblProcessor.Text = str;
@@ -79,6 +81,8 @@ namespace UndoIt
                     }
                     mo.Dispose();
                 }
+                managementObjectCollection.Dispose();
+                managementClass.Dispose();
 
                 MACAddress = MACAddress.Replace(":", "-");
                 this.Dispatcher.Invoke(() => {
@@ -100,6 +104,8 @@ namespace UndoIt
                 {
                     ramMemory = (Convert.ToDouble(managementObject.Properties["TotalPhysicalMemory"].Value) / (1024 * 1024 * 1024));
                 }
+                managementObjectCollection.Dispose();
+                managementClass.Dispose();
                 this.Dispatcher.Invoke(() =>
                 {
                     this.tblIntalledMemory.Text = $"{Math.Round(ramMemory, 0)}.00 GB ({Math.Round(ramMemory, 2)} GB {this.FindResource("usable").ToString()})";
@@ -119,11 +125,14 @@ namespace UndoIt
             {
                 string osName = string.Empty;
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
-                foreach (ManagementObject os in searcher.Get())
+                ManagementObjectCollection results = searcher.Get();
+                foreach (ManagementObject os in results)
                 {
                     osName = os["Caption"].ToString();
                     break;
                 }
+                results.Dispose();
+                searcher.Dispose();
 
                 this.Dispatcher.Invoke(() =>
                 {

@@ -308,7 +308,7 @@ namespace UndoIt
             if (treeViewItemObj!=null)
             {
                 treeViewItemObj.IsScanned = true;
-                treeViewItemObj.Scanner.TotalFIleCanScan = treeViewItemObj.TotalFileCanScan;
+                treeViewItemObj.Scanner.TotalFileCanScan = treeViewItemObj.TotalFileCanScan;
                 treeViewItemObj.Scanner.StartScan();
             }           
         }

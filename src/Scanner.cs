@@ -21,7 +21,7 @@ namespace UndoIt
         public event EventHandler ScanFinished;
 
         public bool isDriveChecked;
-        public ulong TotalFIleCanScan { get; set; }
+        public ulong TotalFileCanScan { get; set; }
 
         private readonly IFileSystem fileSystem;
         private volatile bool isCancelled;
@@ -44,7 +44,7 @@ namespace UndoIt
 
         private void Scan()
         {
-            for (ulong record = 0; record < TotalFIleCanScan; record++)
+            for (ulong record = 0; record < TotalFileCanScan; record++)
             {
                 if (isCancelled)
                 {
@@ -62,7 +62,7 @@ namespace UndoIt
                 }
                 App.totalFilesScanned++;
                 /* Report every 256 records and at the end */
-                if (record % 256 == 255 || record + 1 == TotalFIleCanScan)
+                if (record % 256 == 255 || record + 1 == TotalFileCanScan)
                 {
                     progressScannedDelegate?.Invoke();
                 }

@@ -94,7 +94,7 @@ namespace UndoIt
         }
 
         /// <summary>
-        /// Радарыңыздағы файлдарды сканерлеу үшін Сканерлеу басылғанда
+        /// When Scan now is pressed, to scan the files on your drives
         /// </summary>
         private void btnScanNow_Click(object sender, RoutedEventArgs e)
         {
@@ -134,7 +134,7 @@ namespace UndoIt
 
         #region Feature
         /// <summary>
-        /// Начните сканирование
+        /// Start scanning
         /// </summary>
         private void StartScan()
         {
@@ -327,7 +327,7 @@ namespace UndoIt
         }
 
         /// <summary>
-        /// Нажмите, чтобы отменить сканирование жесткого диска.
+        /// Click to cancel scanning the hard disk.
         /// </summary>
         private void btlCancel_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {

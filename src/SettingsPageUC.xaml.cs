@@ -133,8 +133,8 @@ namespace UndoIt
         //================================================================================
         private void btnNumYearContextMenu_Click(object sender, RoutedEventArgs e)
         {
-            Button resetSettings = (Button)sender;
-            Properties.Settings.Default.num_year_scan = Convert.ToInt32(resetSettings.Content);
+            Button btnYear = (Button)sender;
+            Properties.Settings.Default.num_year_scan = Convert.ToInt32(btnYear.Content);
             Properties.Settings.Default.Save();
             btnNumYear.Content = Properties.Settings.Default.num_year_scan.ToString();
             btnNumYear.ContextMenu.IsOpen = false;

@@ -19,7 +19,7 @@ namespace UndoIt
         }
 
         private List<BarChart> barChartList = new List<BarChart>();
-        public const int numBitToGb = 1024 * 1024 * 1024;
+        public const int numByteToGb = 1024 * 1024 * 1024;
 
         private Thread getDrivesThread;
 
@@ -50,10 +50,10 @@ namespace UndoIt
                             {
                                 VolumeLable = info.VolumeLabel,
                                 DiskName = info.Name,
-                                TotalSpace = Math.Round((double)info.TotalSize / numBitToGb, 1),
-                                FreeSpace = Math.Round((double)info.TotalFreeSpace / numBitToGb, 1),
+                                TotalSpace = Math.Round((double)info.TotalSize / numByteToGb, 1),
+                                FreeSpace = Math.Round((double)info.TotalFreeSpace / numByteToGb, 1),
                                 MaxWidth = 300.0,
-                                UsedWidth = (double)(300.0 * (info.TotalSize - info.TotalFreeSpace) / (info.TotalSize))
+                                UsedWidth = 300.0 * (info.TotalSize - info.TotalFreeSpace) / info.TotalSize
                             };
                             this.barChartList.Add(barChart);
                         }
@@ -61,14 +61,14 @@ namespace UndoIt
                     }
 
                     int total = this.barChartList.Count;
-                    decimal division = Math.Ceiling((decimal)total / (decimal)3);
-                    for (int i = 0; i < division; i++)
+                    decimal rowCount = Math.Ceiling((decimal)total / 3);
+                    for (int i = 0; i < rowCount; i++)
                     {
                         int index = i;
-                        int total2 = i * 3 + 3;
-                        if (total2 > total)
+                        int rowEnd = i * 3 + 3;
+                        if (rowEnd > total)
                         {
-                            total2 = total;
+                            rowEnd = total;
                         }
                         this.Dispatcher.Invoke(() => {
 
@@ -78,7 +78,7 @@ namespace UndoIt
                                 HorizontalAlignment = System.Windows.HorizontalAlignment.Center,
                                 Margin = new Thickness(0, 15, 0, 5)
                             };
-                            for (int j = index * 3; j < total2; ++j)
+                            for (int j = index * 3; j < rowEnd; ++j)
                             {
                                 stackPanelParent.Children.Add(this.barChartList[j].HardDiskSpaceUC);
                             }

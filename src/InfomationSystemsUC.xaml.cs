@@ -102,7 +102,7 @@ namespace UndoIt
                 double ramMemory = 0;
                 foreach (ManagementObject managementObject in managementObjectCollection)
                 {
-                    ramMemory = (Convert.ToDouble(managementObject.Properties["TotalPhysicalMemory"].Value) / (1024 * 1024 * 1024));
+                    ramMemory = (Convert.ToDouble(managementObject.Properties["TotalPhysicalMemory"].Value) / HardDiskSpaceOnWindowsUC.numByteToGb);
                 }
                 managementObjectCollection.Dispose();
                 managementClass.Dispose();

@@ -53,7 +53,7 @@ namespace UndoIt
 
         private int count_check = 0;//Count Node Check = false;
 
-        private int iv, jv = 0;//iv: Find disk node;jv: Status 0 -> 1; 
+        private int diskIndex, diskStarted = 0;//diskIndex: Find disk node;diskStarted: Status 0 -> 1; 
         private int sum = 0;//Sum ProgressValue
 
         /// <summary>
@@ -469,56 +469,56 @@ namespace UndoIt
             }
         }
         /// <summary>
-        /// Drives the all-disks scan, one disk at a time. iv is the index of the disk being
-        /// handled, and jv stays 0 until that disk has been started. The timer moves past a disk
-        /// only once process_status is 1. This method sets it to 1 for unchecked disks; outside
-        /// code can set it through Process_Status.
+        /// Drives the all-disks scan, one disk at a time. diskIndex is the index of the disk being
+        /// handled, and diskStarted stays 0 until that disk has been started. The timer moves past
+        /// a disk only once process_status is 1. This method sets it to 1 for unchecked disks;
+        /// outside code can set it through Process_Status.
         /// </summary>
         private void ScanAll_Timer_Tick(object sender, EventArgs e)
         {
            
-            if (process_status <= 1 && iv < diskTree.Nodes.Count)
+            if (process_status <= 1 && diskIndex < diskTree.Nodes.Count)
             {
                 lock (this)
                 {
                     // A volume without a readable file system gets no scanner, so it is passed over.
-                    if (((IFileSystemStore)diskTree.Nodes[iv].Tag).FS == null) iv++;
+                    if (((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS == null) diskIndex++;
                     else if (process_status != 1)
                     {
-                        if (jv == 0)
+                        if (diskStarted == 0)
                         {
                             _status = false;
-                            jv++;
+                            diskStarted++;
                             // Checked disks get a typed scan. Unchecked disks are selected and
                             // then marked done at once, so the loop moves past them.
-                            if (diskTree.Nodes[iv].Checked)
+                            if (diskTree.Nodes[diskIndex].Checked)
                             {
-                                diskTree.SelectedNode = diskTree.Nodes[iv];
+                                diskTree.SelectedNode = diskTree.Nodes[diskIndex];
                                 Scanner.FileType = Type;
                                 Scanner.NodePath = SelectedNodePath;
                                 // Creates this disk's scanner if needed, before StartScanType uses
                                 // it.
                                 SetFileSystem((IFileSystemStore)diskTree.SelectedNode.Tag);
                                 //Check StartScanType BackGroundType
-                                _scanners[((IFileSystemStore)diskTree.Nodes[iv].Tag).FS].StartScanType();
+                                _scanners[((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS].StartScanType();
                             }
                             else
                             {
-                                process_status = 1; diskTree.SelectedNode = diskTree.Nodes[iv];
+                                process_status = 1; diskTree.SelectedNode = diskTree.Nodes[diskIndex];
                                 Scanner.FileType = Type;
                                 Scanner.NodePath = SelectedNodePath;
-                                SetFileSystem((IFileSystemStore)diskTree.Nodes[iv].Tag);
+                                SetFileSystem((IFileSystemStore)diskTree.Nodes[diskIndex].Tag);
                             }
                         }
                     }
-                    // Moving on adds the finished disk's viewer value to sum and resets jv, so the
-                    // next tick starts disk iv + 1.
+                    // Moving on adds the finished disk's viewer value to sum and resets
+                    // diskStarted, so the next tick starts disk diskIndex + 1.
                     if (process_status == 1)
                     {
                         process_status = 0;
-                        jv = 0;
-                        sum = _deletedViewers[((IFileSystemStore)diskTree.Nodes[iv].Tag).FS].value + sum;
-                        iv++;
+                        diskStarted = 0;
+                        sum = _deletedViewers[((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS].value + sum;
+                        diskIndex++;
                     }
                 }
                 // Progress is the finished disks' sum plus the current disk's _progressvalue. With
@@ -531,10 +531,10 @@ namespace UndoIt
                 }
 
             }
-            // Runs once iv passes the last node, including on the same tick that advanced it, and
-            // restores the idle button state. _count goes back to 1 so the next Scan click can
-            // start the timer again.
-            if (iv >= diskTree.Nodes.Count)
+            // Runs once diskIndex passes the last node, including on the same tick that advanced
+            // it, and restores the idle button state. _count goes back to 1 so the next Scan click
+            // can start the timer again.
+            if (diskIndex >= diskTree.Nodes.Count)
             {
                 ScanAll_Timer.Stop();
                 progressBar1.Value = 0;
@@ -588,7 +588,7 @@ namespace UndoIt
                                 transparentLabel1.Visible = true;
                                 (sender as Button).Enabled = false;
                                 process_status = 0;
-                                jv = 0;iv = 0;
+                                diskStarted = 0;diskIndex = 0;
                                 int count1 = 0;
                                 foreach (TreeNode tNode in diskTree.Nodes)
                                 {

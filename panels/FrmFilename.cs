@@ -52,11 +52,11 @@ namespace UndoIt
         private static int process_status = 0, _progressvalue=0;
         private static bool _isSelected;
         /// <summary>
-        /// iv is the index of the disk the all-disks loop is on, and jv is 0 until that disk has
-        /// been started. sum adds up the progress of finished disks. _count is 1 when idle and 2
-        /// once a scan was started. click counts presses of the scan button.
+        /// diskIndex is the index of the disk the all-disks loop is on, and diskStarted is 0 until
+        /// that disk has been started. sum adds up the progress of finished disks. _count is 1 when
+        /// idle and 2 once a scan was started. click counts presses of the scan button.
         /// </summary>
-        int iv = 0, jv = 0, sum=0,_count=1,click=0;
+        int diskIndex = 0, diskStarted = 0, sum=0,_count=1,click=0;
         string scan, finished, stop, stopping, warning, Message16, Message15, folder, _locale, _rsname,link="";
         System.Globalization.CultureInfo cul;
         System.Reflection.Assembly a;
@@ -321,28 +321,28 @@ namespace UndoIt
         /// </summary>
         private void AllName_TimerTick(object sender, EventArgs e)
         {
-            if ((process_status <= 1) && (iv < diskTree.Nodes.Count))
+            if ((process_status <= 1) && (diskIndex < diskTree.Nodes.Count))
             {
                 lock (this)
                 {
                     // A volume without a readable file system gets no scanner, so it is passed over.
-                    if (((IFileSystemStore)diskTree.Nodes[iv].Tag).FS == null) iv++;
+                    if (((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS == null) diskIndex++;
                     else if (process_status != 1)
                     {
-                        // jv stops the current disk from being started again on later ticks while
-                        // its scan runs.
-                        if (jv == 0)
+                        // diskStarted stops the current disk from being started again on later
+                        // ticks while its scan runs.
+                        if (diskStarted == 0)
                         {
                             _status = false;
-                            jv++;
+                            diskStarted++;
 
-                            if (diskTree.Nodes[iv].Checked)
+                            if (diskTree.Nodes[diskIndex].Checked)
                             {
-                                diskTree.SelectedNode = diskTree.Nodes[iv];
+                                diskTree.SelectedNode = diskTree.Nodes[diskIndex];
                                 Scanner.FileName = FileName;
                                 Scanner.NodePath = SelectedNodePath;
                                 SetFileSystem((IFileSystemStore)diskTree.SelectedNode.Tag);
-                                _scanners[((IFileSystemStore)diskTree.Nodes[iv].Tag).FS].StartScanName();
+                                _scanners[((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS].StartScanName();
 
                             }
                             else
@@ -351,7 +351,7 @@ namespace UndoIt
                                 // skips it in the same tick. It is still selected, so its viewer
                                 // is shown.
                                 process_status = 1;
-                                diskTree.SelectedNode = diskTree.Nodes[iv];
+                                diskTree.SelectedNode = diskTree.Nodes[diskIndex];
                                 Scanner.FileName = FileName;
                                 Scanner.NodePath = SelectedNodePath;
                                 SetFileSystem((IFileSystemStore)diskTree.SelectedNode.Tag);
@@ -365,10 +365,10 @@ namespace UndoIt
                     if (process_status == 1)
                     {
                         process_status = 0;
-                        jv = 0;
+                        diskStarted = 0;
                         // Every disk passed over adds its viewer's value, including skipped ones.
-                        sum = _deletedViewers[((IFileSystemStore)diskTree.Nodes[iv].Tag).FS].value + sum;
-                        iv++;
+                        sum = _deletedViewers[((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS].value + sum;
+                        diskIndex++;
                     }
 
                 }
@@ -384,7 +384,7 @@ namespace UndoIt
 
             // Runs after the last disk, and also when the tree is empty. It puts every control
             // back to its idle state and restores the 40pt font.
-            if (iv >= diskTree.Nodes.Count)
+            if (diskIndex >= diskTree.Nodes.Count)
             {
                 
                 AllName_Timer.Stop();
@@ -440,8 +440,8 @@ namespace UndoIt
                                 (sender as Button).Enabled = false;
 
                                 process_status = 0;
-                                jv = 0;
-                                iv = 0;
+                                diskStarted = 0;
+                                diskIndex = 0;
                                 int enableCout = 0;
 
                                 foreach (TreeNode node in diskTree.Nodes)

@@ -33,8 +33,8 @@ namespace UndoIt
         private static AutoResetEvent event_1 = new AutoResetEvent(false);
         private Dictionary<IFileSystem, Scanner> _scanners = new Dictionary<IFileSystem, Scanner>();
         private Dictionary<IFileSystem, DeletedFileViewer> _deletedViewers = new Dictionary<IFileSystem, DeletedFileViewer>();
-        private int iv = 0;
-        private int jv = 0;
+        private int diskIndex = 0;
+        private int diskStarted = 0;
         private int sum = 0;
         private int _count = 1;
         private int click = 0;
@@ -180,37 +180,37 @@ namespace UndoIt
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // Drives the all-disks scan one root node at a time. iv is the disk being handled and
-            // jv is 0 until that disk has been started. process_status is 0 while the disk runs
-            // and 1 once it is done; 1 is set here for unchecked disks or from outside through
-            // Process_Status. A value above 1 pauses the advance, but the finish check below still
-            // runs.
-            if ((process_status <= 1) && (iv < diskTree.Nodes.Count))
+            // Drives the all-disks scan one root node at a time. diskIndex is the disk being
+            // handled and diskStarted is 0 until that disk has been started. process_status is 0
+            // while the disk runs and 1 once it is done; 1 is set here for unchecked disks or from
+            // outside through Process_Status. A value above 1 pauses the advance, but the finish
+            // check below still runs.
+            if ((process_status <= 1) && (diskIndex < diskTree.Nodes.Count))
             {
                 lock (this)
                 {
                     // A volume without a readable file system gets no scanner, so it is passed over.
-                    if (((IFileSystemStore)diskTree.Nodes[iv].Tag).FS == null) iv++;
+                    if (((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS == null) diskIndex++;
                     else if (process_status != 1)
                     {
-                        if (jv == 0)
+                        if (diskStarted == 0)
                         {
                             // Status reads false from the moment the first disk is started.
                             _status = false;
-                            jv++;
-                            if (diskTree.Nodes[iv].Checked == true)
+                            diskStarted++;
+                            if (diskTree.Nodes[diskIndex].Checked == true)
                             {
-                                diskTree.SelectedNode = diskTree.Nodes[iv];
+                                diskTree.SelectedNode = diskTree.Nodes[diskIndex];
                                 SetFileSystem((IFileSystemStore)diskTree.SelectedNode.Tag);
-                                _scanners[((IFileSystemStore)diskTree.Nodes[iv].Tag).FS].StartScan();
+                                _scanners[((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS].StartScan();
                             }
                             else
                             {
                                 // An unchecked disk is marked finished at once so the block below
-                                // moves iv past it on this same tick. It is still selected so its
-                                // viewer is shown.
+                                // moves diskIndex past it on this same tick. It is still selected
+                                // so its viewer is shown.
                                 process_status = 1;
-                                diskTree.SelectedNode = diskTree.Nodes[iv];
+                                diskTree.SelectedNode = diskTree.Nodes[diskIndex];
                                 SetFileSystem((IFileSystemStore)diskTree.SelectedNode.Tag);
                             }
                         }
@@ -219,11 +219,11 @@ namespace UndoIt
                     if (process_status == 1)
                     {
                         process_status = 0;
-                        jv = 0;
+                        diskStarted = 0;
                         // sum holds the finished disks' totals. The running disk's share comes
                         // from _progressvalue, set through ProgressValue.
-                        sum = _deletedViewers[((IFileSystemStore)diskTree.Nodes[iv].Tag).FS].value + sum;
-                        iv++;
+                        sum = _deletedViewers[((IFileSystemStore)diskTree.Nodes[diskIndex].Tag).FS].value + sum;
+                        diskIndex++;
                     }
                 }
                 // ProgressBar throws if Value goes above Maximum, so a total that overshoots
@@ -233,7 +233,7 @@ namespace UndoIt
                     progressBar1.Value = _progressvalue +sum; 
                 }
             }
-            if (!(iv < diskTree.Nodes.Count))
+            if (!(diskIndex < diskTree.Nodes.Count))
             {
                 timer1.Stop();
                 progressBar1.Value = 0;
@@ -277,8 +277,8 @@ namespace UndoIt
                             transparentLabel1.Visible = true;
                             (sender as Button).Enabled = false;
                             process_status = 0;
-                            jv = 0;  
-                            iv = 0;
+                            diskStarted = 0;  
+                            diskIndex = 0;
                             int p = 0;
                             foreach (TreeNode k in diskTree.Nodes)
                             {

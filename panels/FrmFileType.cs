@@ -87,7 +87,7 @@ namespace UndoIt
         string link = "";
         //Language
         CultureInfo cul;
-        Assembly a;
+        Assembly assembly;
         ResourceManager res_man;
         string scan, finished, stop, stopping, warning, Message16,Message14;
         string folder;
@@ -226,11 +226,11 @@ namespace UndoIt
             }
         }
 
-        public void switch_language(string locate,string rsname)
+        public void switch_language(string locale,string rsname)
         {
-            cul = new CultureInfo(locate);//create a CultureInfo item
-            a = Assembly.Load("UndoIt");//find an item
-            res_man = new System.Resources.ResourceManager(rsname, a);//find resourceFile as locate culturalFormat
+            cul = new CultureInfo(locale);//create a CultureInfo item
+            assembly = Assembly.Load("UndoIt");//find an item
+            res_man = new System.Resources.ResourceManager(rsname, assembly);//find resourceFile as locale culturalFormat
             bScanAll.Text = res_man.GetString("strScan", cul);
             btnBrowser.Text = res_man.GetString("strB", cul);
             cbscan.Text = res_man.GetString("strAlldisk", cul);
@@ -245,7 +245,7 @@ namespace UndoIt
             cbmore.Text = "<font color=\"#ffffff\"><span algn=\"center\">" + res_man.GetString("strChoose") + "</span></font>";
             folder = res_man.GetString("strFolder", cul);
             label1.Text = res_man.GetString("strType", cul);
-            _locale = locate;
+            _locale = locale;
             _rsname = rsname;
         }
 

@@ -59,7 +59,7 @@ namespace UndoIt
         int diskIndex = 0, diskStarted = 0, sum=0,_count=1,click=0;
         string scan, finished, stop, stopping, warning, Message16, Message15, folder, _locale, _rsname,link="";
         System.Globalization.CultureInfo cul;
-        System.Reflection.Assembly a;
+        System.Reflection.Assembly assembly;
         System.Resources.ResourceManager res_man;
         string disk, name;
         
@@ -131,8 +131,8 @@ namespace UndoIt
         public void switch_language(string locale, string rsname)
         {
             cul = new CultureInfo(locale);
-            a = Assembly.Load("UndoIt");
-            res_man = new ResourceManager(rsname, a);
+            assembly = Assembly.Load("UndoIt");
+            res_man = new ResourceManager(rsname, assembly);
 
             Message15 = res_man.GetString("strMessage15", cul);
             Message16 = res_man.GetString("strMessage16", cul);

@@ -29,7 +29,7 @@ namespace UndoIt
         private string scan, finished, warning, stop, stopping, message, _locale, _rsname, folder, disk, name;
         private ResourceManager res_man;
         private CultureInfo cul;
-        private Assembly a;
+        private Assembly assembly;
         private static AutoResetEvent event_1 = new AutoResetEvent(false);
         private Dictionary<IFileSystem, Scanner> _scanners = new Dictionary<IFileSystem, Scanner>();
         private Dictionary<IFileSystem, DeletedFileViewer> _deletedViewers = new Dictionary<IFileSystem, DeletedFileViewer>();
@@ -85,8 +85,8 @@ namespace UndoIt
         public void switch_language(string locale, string rsname)
         {
             cul = new CultureInfo(locale);
-            a = Assembly.Load("UndoIt");
-            res_man = new ResourceManager(rsname, a);
+            assembly = Assembly.Load("UndoIt");
+            res_man = new ResourceManager(rsname, assembly);
             btnBrower.Text = res_man.GetString("strB", cul);
             button2.Text = res_man.GetString("strScan", cul);
             cbscan.Text = res_man.GetString("strAlldisk", cul);

@@ -589,14 +589,14 @@ namespace UndoIt
                                 (sender as Button).Enabled = false;
                                 process_status = 0;
                                 diskStarted = 0;diskIndex = 0;
-                                int count1 = 0;
+                                int uncheckedCount = 0;
                                 foreach (TreeNode tNode in diskTree.Nodes)
                                 {
-                                    if (tNode.Checked == false) count1 = count1 + 1;
+                                    if (tNode.Checked == false) uncheckedCount = uncheckedCount + 1;
                                 }
                                 // Each checked disk gets 10000 units of the bar and unchecked
                                 // disks are counted out. With no disk checked, Maximum is 0.
-                                progressBar1.Maximum = 10000 * (diskTree.Nodes.Count - count1);
+                                progressBar1.Maximum = 10000 * (diskTree.Nodes.Count - uncheckedCount);
                                 progressBar1.Show();
                                 // Blocks the UI thread for three seconds with the button disabled,
                                 // before Tag becomes "1" and the timer may start.

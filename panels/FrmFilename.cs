@@ -442,20 +442,20 @@ namespace UndoIt
                                 process_status = 0;
                                 diskStarted = 0;
                                 diskIndex = 0;
-                                int enableCout = 0;
+                                int uncheckedCount = 0;
 
                                 foreach (TreeNode node in diskTree.Nodes)
                                 {
                                     if (node.Checked == false)
                                     {
-                                        enableCout++;
+                                        uncheckedCount++;
                                     }
 
                                 }
 
                                 // Each checked disk gets 10000 steps. For example, 4 disks with 1
                                 // unchecked give a Maximum of 30000.
-                                progressBar1.Maximum = 10000 * (diskTree.Nodes.Count - enableCout);
+                                progressBar1.Maximum = 10000 * (diskTree.Nodes.Count - uncheckedCount);
                                 progressBar1.Show();
                                 System.Threading.Thread.Sleep(3000);
                                 btnScanAll.Enabled = true;
@@ -805,9 +805,9 @@ namespace UndoIt
                         dirs = Directory.GetDirectories(e.Node.FullPath);
                         Array.Sort(dirs);
                     }
-                    catch (Exception q)
+                    catch (Exception ex)
                     {
-                        MessageBox(q.Message);
+                        MessageBox(ex.Message);
                     }
                     if (dirs == null) return;
                     for (int i = 0; i < dirs.Length; i++)

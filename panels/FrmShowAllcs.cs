@@ -279,19 +279,19 @@ namespace UndoIt
                             process_status = 0;
                             diskStarted = 0;  
                             diskIndex = 0;
-                            int p = 0;
-                            foreach (TreeNode k in diskTree.Nodes)
+                            int uncheckedCount = 0;
+                            foreach (TreeNode node in diskTree.Nodes)
                             {
-                                if (!(k.Checked==true))
+                                if (!(node.Checked==true))
                                 {
-                                    p++;
+                                    uncheckedCount++;
                                 }
                             }
                             // Each checked disk adds 10000 to the bar. With 3 disks and 1
                             // unchecked, Maximum is 20000. If the first disk finished with a
                             // viewer value of 10000 and the second reports 4000, the bar shows
                             // 14000. With no disk checked, Maximum is 0.
-                            progressBar1.Maximum = 10000 * (diskTree.Nodes.Count-p);
+                            progressBar1.Maximum = 10000 * (diskTree.Nodes.Count-uncheckedCount);
                             progressBar1.Visible = true;
                             // Blocks the UI thread for three seconds while the button is disabled.
                             // It is re-enabled just before the start check, so that check always
@@ -501,13 +501,13 @@ namespace UndoIt
 
         private void AddDeletedFileViewer(DeletedFileViewer viewer)
         {
-            int num = 12;
+            int margin = 12;
             splitContainer1.Panel2.Controls.Add(viewer);
-            viewer.Top = viewer.Left = num;
+            viewer.Top = viewer.Left = margin;
             // A 12-pixel margin on every side. Panel2 is 876 - 243 - 1 = 632 wide and 568 high, so
             // the viewer starts at 608 by 544 and follows the panel through the anchors.
-            viewer.Width = splitContainer1.Panel2.Width - (num * 2);
-            viewer.Height = splitContainer1.Panel2.Height - (num * 2);
+            viewer.Width = splitContainer1.Panel2.Width - (margin * 2);
+            viewer.Height = splitContainer1.Panel2.Height - (margin * 2);
             viewer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             viewer.switch_language(_locale, _rsname);
             viewer.Refresh();
@@ -567,13 +567,13 @@ namespace UndoIt
                             node.Tag = e.Node.Tag;
                             e.Node.Nodes.Add(node);
                         }
-                        string[] directoriess = null;
+                        string[] subdirectories = null;
                         try
                         {
-                            directoriess = Directory.GetDirectories(directories[i]);
+                            subdirectories = Directory.GetDirectories(directories[i]);
                             // A placeholder child makes the expand glyph appear without reading
                             // deeper levels. A folder that cannot be read gets no glyph.
-                            if (directoriess.Length != 0) node.Nodes.Add("temp");
+                            if (subdirectories.Length != 0) node.Nodes.Add("temp");
                         }
                         catch
                         {

@@ -830,7 +830,7 @@ namespace UndoIt
                 var tail = folderBrowserDialog.SelectedPath.LastIndexOf("\\");
                 disk = folderBrowserDialog.SelectedPath.Substring(0, 3);
                 name = folderBrowserDialog.SelectedPath.Substring(tail + 1);
-                link = folderBrowserDialog.SelectedPath.ToString();
+                link = folderBrowserDialog.SelectedPath;
                 tbfolderbr.Text = name;
                 lbfinetype.Text = folderBrowserDialog.SelectedPath;
                 
@@ -875,9 +875,7 @@ namespace UndoIt
             viewer.Width = splitContainer1.Panel2.Width;
             viewer.Height = splitContainer1.Panel2.Height;
             // Anchored to all four sides so the viewer resizes with Panel2.
-            viewer.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
-                | AnchorStyles.Left)
-                | AnchorStyles.Right));
+            viewer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             viewer.switch_language(_locale, _rsname);
             viewer.Refresh();
         }

@@ -896,7 +896,7 @@ namespace UndoIt
                 disk = fd.SelectedPath.Substring(0, 3);
                 int lastIndexOfSlash = fd.SelectedPath.LastIndexOf(@"\");
                 name = fd.SelectedPath.Substring(lastIndexOfSlash + 1);
-                link = fd.SelectedPath.ToString();
+                link = fd.SelectedPath;
                 tbfolderbr.Text = name;
                 lbfilename.Text = fd.SelectedPath;
 

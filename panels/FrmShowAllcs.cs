@@ -144,7 +144,7 @@ namespace UndoIt
                 };
                 // A disk with no readable file system is shown grey. BeforeSelect refuses to
                 // select it.
-                if (((IFileSystemStore)(object) disk).FS == null)
+                if (((IFileSystemStore)disk).FS == null)
                 {
                     node.ForeColor = Color.Gray;
                 }
@@ -594,7 +594,7 @@ namespace UndoIt
                 // branch is not taken.
                 disk = f.SelectedPath.Substring(0, 3);
                 name = f.SelectedPath.Substring(s + 1);               
-                link = f.SelectedPath.ToString();
+                link = f.SelectedPath;
 
                 tbfolderbr.Text = name;
                 lbfile.Text = f.SelectedPath;
@@ -639,13 +639,13 @@ namespace UndoIt
                 tt.AutomaticDelay = 1000;
                 tt.InitialDelay = 500;
                 tt.ReshowDelay = 500;
-                tt.SetToolTip((Control)tbfolderbr, link);
+                tt.SetToolTip(tbfolderbr, link);
             }
         }
 
         private void tbfolderbr_MouseLeave(object sender, EventArgs e)
         {
-            tt.Hide((IWin32Window)tbfolderbr);
+            tt.Hide(tbfolderbr);
         }
 
         private void CheckAllChildren(TreeNodeCollection nodes)

@@ -377,8 +377,8 @@ namespace UndoIt
 
         private void diskTree_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
-            // Mouse-driven expansion is always cancelled, and so is any expansion while a scan is
-            // running or stopping (Tag not "0").
+            // Expansion is refused while a scan is running or stopping (Tag not "0"). Expanding
+            // reports TreeViewAction.Expand, never ByMouse, so a click on the glyph still expands.
             if (e.Action == TreeViewAction.ByMouse || (string)bScanAll.Tag != "0")
             {
                 e.Cancel = true;

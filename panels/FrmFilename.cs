@@ -780,7 +780,8 @@ namespace UndoIt
 
         private void diskTree_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
-            // Mouse expansion is always refused, and any expansion while a scan runs or stops.
+            // Expansion is refused while a scan is running or stopping (Tag not "0"). Expanding
+            // reports TreeViewAction.Expand, never ByMouse, so a click on the glyph still expands.
             if ((e.Action == TreeViewAction.ByMouse || (string)btnScanAll.Tag != "0"))
             {
                 e.Cancel = true;

@@ -526,8 +526,8 @@ namespace UndoIt
 
         private void diskTree_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
-            // Mouse expansion is always refused, so folders load only when a node is expanded by
-            // keyboard or code, and only while idle.
+            // Expansion is refused while a scan is running or stopping (Tag not "0"). Expanding
+            // reports TreeViewAction.Expand, never ByMouse, so a click on the glyph still expands.
             if (e.Action == TreeViewAction.ByMouse || (string)button2.Tag != "0")
             {
                 e.Cancel = true;
